@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+[RequireComponent(typeof(Button))]
+public class AddChanceAd : MonoBehaviour, IUnityAdsListener
+{
+    Button myButton;
+    string gameId = "YOUR_UNITY_GAME_ID";
+ 
+    public string myPlacementId = "rewardedVideo";
+ 
+    void Start ()
+    {
+        // Set interactivity to be dependent on the Placement’s status:
+        myButton = GetComponent<Button>();
+        myButton.interactable = Advertisement.IsReady(myPlacementId);
+ 
+        // Map the ShowRewardedVideo function to the button’s click listener:
+        if (myButton) {
+            myButton.onClick.AddListener(ShowRewardedVideo);
+        }
+ 
+        // Initialize the Ads listener and service:
+        Advertisement.AddListener (this);
+        Advertisement.Initialize (gameId, true);
+    }
+ 
+    // Implement a function for showing a rewarded video ad:
+    void ShowRewardedVideo()
+    {
+        Advertisement.Show(myPlacementId);
+    }
+ 
+    // Implement IUnityAdsListener interface methods:
+    public void OnUnityAdsReady(string placementId)
+    {
+        // If the ready Placement is rewarded, activate the button: 
+        if (placementId == myPlacementId) {
+            myButton.interactable = true;
+        }
+    }
+ 
+    public void OnUnityAdsDidFinish (string placementId, ShowResult showResult)
+    {
+        // Define conditional logic for each ad completion status:
+        if (showResult == ShowResult.Finished) {
+            // Reward the user for watching the ad to completion.
+            WriteToFile.writeTF.noah.chance += 1;
+            Debug.Log("Ad finished, give reward");
+        } else if (showResult == ShowResult.Skipped) {
+            // Do not reward the user for skipping the ad.
+            Debug.Log("No reward because ad is not finished");
+        } else if (showResult == ShowResult.Failed) {
+            Debug.LogWarning("The ad did not finish due to an error.");
+        } 
+    }
+ 
+    public void OnUnityAdsDidError (string message)
+    {
+    }
+ 
+    public void OnUnityAdsDidStart (string placementId)
+    {
+    } 
+}
