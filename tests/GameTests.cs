@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test builds its own scene as Unity would: objects made with AddComponent, Awake and Start called.
+public class GameTests : IDisposable
+{
+    Noah noah;
+    WriteToFile manager;
+    List<IUnityAdsListener> ads = new List<IUnityAdsListener>();
+
+    public GameTests()
+    {
+        GameObject game = new GameObject("Game");
+        noah = game.AddComponent<Noah>();
+        manager = game.AddComponent<WriteToFile>();
+        manager.noah = noah;
+        manager.logTxt = game.AddComponent<Text>();
+        game.SendMessage("Awake");
+        game.SendMessage("Start");
+    }
+
+    public void Dispose()
+    {
+        foreach (IUnityAdsListener ad in ads) Advertisement.RemoveListener(ad);
+    }
+
+    T Item<T>(string tag, int cost = 100) where T : Items
+    {
+        GameObject obj = new GameObject(typeof(T).Name);
+        T item = obj.AddComponent<T>();
+        item.noah = noah;
+        item.itemTag = tag;
+        item.cost = cost;
+        item.itemName = typeof(T).Name;
+        item.description = "about " + typeof(T).Name;
+        item.costTxt = obj.AddComponent<Text>();
+        item.nameTxt = new GameObject("Name").AddComponent<Text>();
+        item.descTxt = new GameObject("Desc").AddComponent<Text>();
+        item.myButton = new GameObject("Buy").AddComponent<Button>();
+        item.itemDetails = new GameObject("Details");
+        item.addChancePopup = new GameObject("AddChancePopup");
+        item.addChancePopup.SetActive(false);
+        return item;
+    }
+
+    IUnityAdsListener Ad(Type type)
+    {
+        GameObject obj = new GameObject(type.Name);
+        IUnityAdsListener ad = (IUnityAdsListener)obj.AddComponent(type);
+        ads.Add(ad);
+        obj.SendMessage("Start");
+        return ad;
+    }
+
+    [Fact]
+    public void ItemDetailsFillTheTextsAndTheBuyButtonBuysAndClosesThem()
+    {
+        Knife knife = Item<Knife>("forever", 700);
+        noah.chance = 1;
+        knife.ShowItemInfo();
+        Assert.Equal(new[] { "700", "Knife", "about Knife" }, new[] { knife.costTxt.text, knife.nameTxt.text, knife.descTxt.text });
+
+        knife.myButton.onClick.Invoke();
+        Assert.Equal(2300, noah.money);
+        Assert.Equal(0, noah.chance);
+        Assert.True(knife.GetActive());
+        Assert.Equal(new Items[] { knife }, manager.activeItems);
+        Assert.Equal(50, noah.strength);
+        Assert.Contains("得到了一把刀！（武力+50）", manager.logTxt.text);
+        Assert.False(knife.itemDetails.activeSelf);
+    }
+
+    [Fact]
+    public void PurchaseNeedsMoneyAndAChanceAndBuysOnlyDailyItemsTwice()
+    {
+        Rocks rocks = Item<Rocks>("forever", 3001);
+        noah.chance = 1;
+        rocks.Purchase();
+        Assert.Equal((3000, 1, false), (noah.money, noah.chance, rocks.GetActive()));
+        Assert.False(rocks.addChancePopup.activeSelf);
+
+        rocks.cost = 100;
+        noah.chance = 0;
+        rocks.Purchase();
+        Assert.Equal((3000, false), (noah.money, rocks.GetActive()));
+        Assert.True(rocks.addChancePopup.activeSelf);
+
+        noah.chance = 3;
+        rocks.Purchase();
+        rocks.Purchase();
+        Assert.Equal((2900, 2, 105), (noah.money, noah.chance, noah.mood));
+
+        Ibuprofen ibuprofen = Item<Ibuprofen>("daily");
+        ibuprofen.Purchase();
+        ibuprofen.Purchase();
+        Assert.Equal(new Items[] { rocks, ibuprofen, ibuprofen }, manager.activeItems);
+        Assert.Equal((2700, 0), (noah.money, noah.chance));
+    }
+
+    [Fact]
+    public void ConfiscateTakesTheItemAway()
+    {
+        Mug mug = Item<Mug>("temporary");
+        noah.chance = 1;
+        mug.Purchase();
+        mug.Confiscate();
+        Assert.False(mug.GetActive());
+        Assert.Empty(manager.activeItems);
+    }
+
+    [Fact]
+    public void TheQuoteIsOneOfNoahsFive()
+    {
+        string[] quotes = { "斯是陋室，唯吾德馨。", "小艾……希望她一切都好。", "有时候我在想，如果一切都只是噩梦一场就好了。", "到底是什么人把我带到了这里？", "每次在选择要获取什么东西时，我总有种自己被别人支配之感。" };
+        RandomQuotes quote = new GameObject("Quote").AddComponent<RandomQuotes>();
+        quote.noahQuote = quote.gameObject.AddComponent<Text>();
+        HashSet<string> seen = new HashSet<string>();
+        for (int i = 0; i < 200; i++)
+        {
+            quote.generateQuote();
+            seen.Add(quote.noahQuote.text);
+        }
+        Assert.True(seen.SetEquals(quotes));
+    }
+
+    [Fact]
+    public void ObjectsAreShownHiddenAndToggled()
+    {
+        GameObject panel = new GameObject("Panel");
+        ShowHideObj showHide = panel.AddComponent<ShowHideObj>();
+        showHide.HideObj(panel);
+        Assert.False(panel.activeSelf);
+        showHide.ShowObj(panel);
+        Assert.True(panel.activeSelf);
+
+        ShowOrHide toggle = panel.AddComponent<ShowOrHide>();
+        toggle.SwitchAppear(panel);
+        Assert.False(panel.activeSelf);
+        toggle.SwitchAppear(panel);
+        Assert.True(panel.activeSelf);
+    }
+
+    [Fact]
+    public void DelayedHideWaitsForItsDelay()
+    {
+        GameObject hint = new GameObject("Hint");
+        DelayedHide delayedHide = hint.AddComponent<DelayedHide>();
+        delayedHide.gObject1 = hint;
+        delayedHide.delay = 2f;
+        delayedHide.StartCorDisp();
+        Time.Advance(1f);
+        Assert.True(hint.activeSelf);
+        Time.Advance(1f);
+        Assert.False(hint.activeSelf);
+    }
+
+    [Fact]
+    public void LoadSceneLoadsTheNamedScene()
+    {
+        new GameObject("Menu").AddComponent<LoadScene>().LoadScn("Island");
+        Assert.Equal("Island", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void AdsStartWithTheGameAndTheBannerShows()
+    {
+        GameObject ads = new GameObject("Ads");
+        ads.AddComponent<InitializeAdsScript>();
+        ads.AddComponent<BannerAdsScript>();
+        ads.SendMessage("Start");
+        Assert.True(Advertisement.isInitialized);
+        Assert.Equal("BottomBanner", Advertisement.Banner.shownPlacementId);
+    }
+
+    [Theory]
+    [InlineData(typeof(AddChanceAd))]
+    [InlineData(typeof(RewardedAdsButton))]
+    public void TheRewardedVideoGivesAChanceOnlyWhenWatchedToTheEnd(Type type)
+    {
+        IUnityAdsListener ad = Ad(type);
+        Assert.True(((MonoBehaviour)ad).GetComponent<Button>().interactable);
+        ((MonoBehaviour)ad).GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(1, noah.chance);
+        Advertisement.nextShowResult = ShowResult.Skipped;
+        Advertisement.Show("rewardedVideo");
+        Assert.Equal(1, noah.chance);
+    }
+
+    [Fact]
+    public void TheSkipADayAdAddsTenDaySkips()
+    {
+        Ad(typeof(DaySkipAdButton));
+        Advertisement.Show("SkipADay");
+        Assert.Equal(10, manager.daySkipCounter);
+    }
+}
