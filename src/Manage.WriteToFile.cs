@@ -21,4 +21,19 @@ public class WriteToFile : MonoBehaviour
     {
         noah.chance += 1;
     }
+
+    //过一天：天数1-6循环，每过六天周数加一，再让每个已启用的物品生效
+    public void PassDay()
+    {
+        noah.day += 1;
+        if (noah.day > 6)
+        {
+            noah.day = 1;
+            noah.week += 1;
+        }
+        foreach (Items item in activeItems)
+        {
+            item.Effect();
+        }
+    }
 }

@@ -200,4 +200,80 @@ public class GameTests : IDisposable
         Advertisement.Show("SkipADay");
         Assert.Equal(10, manager.daySkipCounter);
     }
+
+    T Buy<T>() where T : Items
+    {
+        T item = Item<T>("forever");
+        noah.chance += 1;
+        item.Purchase();
+        return item;
+    }
+
+    [Fact]
+    public void PassingDaysReadsTheBibleAndRunsTheWeek()
+    {
+        Buy<BibleBook>();
+        for (int i = 0; i < 6; i++) manager.PassDay();
+        Assert.Equal((130, 110, 5, 6, 0), (noah.hp, noah.mood, noah.eq, noah.day, noah.week));
+        Assert.Contains("读完了圣经的前六分之6", manager.logTxt.text);
+        manager.PassDay();
+        Assert.Equal((130, 120, 15, 1, 1), (noah.hp, noah.mood, noah.eq, noah.day, noah.week));
+        Assert.Contains("终于读完了", manager.logTxt.text);
+    }
+
+    [Fact]
+    public void TheBooksGiveLessEachDay()
+    {
+        Buy<EQBook>();
+        Buy<StrengthBook>();
+        foreach (int gain in new[] { 8, 6, 4, 2, 0 })
+        {
+            int eq = noah.eq, strength = noah.strength;
+            manager.PassDay();
+            Assert.Equal((gain, gain), (noah.eq - eq, noah.strength - strength));
+        }
+        Assert.Contains("阅读生存手册的第5天，庇护所完成度+2", manager.logTxt.text);
+        Assert.Contains("阅读葵花宝典的第5天，武力+2", manager.logTxt.text);
+    }
+
+    [Fact]
+    public void DailyEffectsActOnTheirThresholds()
+    {
+        Hammer hammer = Buy<Hammer>();
+        manager.PassDay();
+        Assert.Equal((2, 1), (noah.progress, noah.eq));
+        noah.mood = 79;
+        manager.PassDay();
+        Assert.Equal(3, noah.progress);
+        hammer.Confiscate();
+
+        Buy<Ibuprofen>();
+        noah.hp = 51;
+        manager.PassDay();
+        Assert.Equal((51, 79), (noah.hp, noah.mood));
+        noah.hp = 50;
+        manager.PassDay();
+        Assert.Equal((60, 80), (noah.hp, noah.mood));
+        Assert.Contains("吃一片艾布坡酚", manager.logTxt.text);
+
+        Buy<Photograph>();
+        Assert.Equal(60, noah.mood);
+        manager.PassDay();
+        Assert.Equal(60, noah.mood);
+        noah.mood = 50;
+        manager.PassDay();
+        Assert.Equal(60, noah.mood);
+        Assert.Contains("又拿出了与小艾的合照", manager.logTxt.text);
+    }
+
+    [Fact]
+    public void TheGraverMakesProgressOnDayFive()
+    {
+        manager.graver = Buy<Graver>();
+        for (int i = 0; i < 4; i++) manager.PassDay();
+        Assert.Equal(0, noah.progress);
+        manager.PassDay();
+        Assert.Equal(1, noah.progress);
+        Assert.Contains("偶尔用刻刀刻一下其他东西也不错", manager.logTxt.text);
+    }
 }
