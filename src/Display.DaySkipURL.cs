@@ -42,6 +42,7 @@ public class DaySkipAdButton : MonoBehaviour, IUnityAdsListener
  
     public void OnUnityAdsDidFinish (string placementId, ShowResult showResult)
     {
+        if (placementId != myPlacementId) return;
         // Define conditional logic for each ad completion status:
         if (showResult == ShowResult.Finished) {
             // Reward the user for watching the ad to completion.

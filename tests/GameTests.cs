@@ -276,4 +276,15 @@ public class GameTests : IDisposable
         Assert.Equal(1, noah.progress);
         Assert.Contains("偶尔用刻刀刻一下其他东西也不错", manager.logTxt.text);
     }
+
+    [Fact]
+    public void AnAdRewardsOnlyItsOwnPlacement()
+    {
+        Ad(typeof(DaySkipAdButton));
+        Ad(typeof(AddChanceAd));
+        Advertisement.Show("SkipADay");
+        Assert.Equal((10, 0), (manager.daySkipCounter, noah.chance));
+        Advertisement.Show("rewardedVideo");
+        Assert.Equal((10, 1), (manager.daySkipCounter, noah.chance));
+    }
 }
