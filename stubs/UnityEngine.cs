@@ -20,7 +20,7 @@ namespace UnityEngine
         public GameObject(string name) { this.name = name; }
 
         public GameObject gameObject { get { return this; } }
-        public bool active { get { return activeSelf; } set { activeSelf = value; } }
+        public bool active { get { return activeSelf; } }
         public void SetActive(bool value) { activeSelf = value; }
 
         public T AddComponent<T>() where T : MonoBehaviour { return (T)AddComponent(typeof(T)); }
@@ -54,12 +54,10 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
 
         public T GetComponent<T>() where T : MonoBehaviour { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 
         public void StartCoroutine(IEnumerator routine) { Time.Resume(routine); }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
         public Type m_Type0;
@@ -75,7 +73,7 @@ namespace UnityEngine
     // The game clock: it moves only when the host's part or a test calls Advance, and coroutines wait on it.
     public static class Time
     {
-        public static float time { get; private set; }
+        static float time;
         static List<KeyValuePair<float, IEnumerator>> waiting = new List<KeyValuePair<float, IEnumerator>>();
 
         internal static void Resume(IEnumerator routine)

@@ -50,12 +50,11 @@ public class GameTests : IDisposable
         return item;
     }
 
-    IUnityAdsListener Ad(Type type)
+    MonoBehaviour Ad(Type type)
     {
-        GameObject obj = new GameObject(type.Name);
-        IUnityAdsListener ad = (IUnityAdsListener)obj.AddComponent(type);
-        ads.Add(ad);
-        obj.SendMessage("Start");
+        MonoBehaviour ad = new GameObject(type.Name).AddComponent(type);
+        ads.Add((IUnityAdsListener)ad);
+        ad.gameObject.SendMessage("Start");
         return ad;
     }
 
@@ -184,9 +183,9 @@ public class GameTests : IDisposable
     [InlineData(typeof(RewardedAdsButton))]
     public void TheRewardedVideoGivesAChanceOnlyWhenWatchedToTheEnd(Type type)
     {
-        IUnityAdsListener ad = Ad(type);
-        Assert.True(((MonoBehaviour)ad).GetComponent<Button>().interactable);
-        ((MonoBehaviour)ad).GetComponent<Button>().onClick.Invoke();
+        Button button = Ad(type).GetComponent<Button>();
+        Assert.True(button.interactable);
+        button.onClick.Invoke();
         Assert.Equal(1, noah.chance);
         Advertisement.nextShowResult = ShowResult.Skipped;
         Advertisement.Show("rewardedVideo");
