@@ -25,6 +25,11 @@ public class AddChanceAd : MonoBehaviour, IUnityAdsListener
         Advertisement.Initialize (gameId, true);
     }
  
+    void OnDestroy ()
+    {
+        Advertisement.RemoveListener (this);
+    }
+ 
     // Implement a function for showing a rewarded video ad:
     void ShowRewardedVideo()
     {

@@ -190,11 +190,18 @@ public class GameTests : IDisposable
         Advertisement.nextShowResult = ShowResult.Skipped;
         Advertisement.Show("rewardedVideo");
         Assert.Equal(1, noah.chance);
+
+        // The scene reloads: the old button is destroyed, a new one starts.
+        button.gameObject.SendMessage("OnDestroy");
+        Ad(type);
+        Advertisement.Show("rewardedVideo");
+        Assert.Equal(2, noah.chance);
     }
 
     [Fact]
     public void TheSkipADayAdAddsTenDaySkips()
     {
+        Ad(typeof(DaySkipAdButton)).gameObject.SendMessage("OnDestroy");
         Ad(typeof(DaySkipAdButton));
         Advertisement.Show("SkipADay");
         Assert.Equal(10, manager.daySkipCounter);
