@@ -91,7 +91,7 @@ public abstract class Items: MonoBehaviour
     //物品购买按键
     public void UpdatePurchaseBtn()
     {
-        Button buyBtn = (Button)myButton.GetComponent<Button>();
+        Button buyBtn = myButton.GetComponent<Button>();
         buyBtn.onClick.RemoveAllListeners();
         buyBtn.onClick.AddListener(() =>
         {
